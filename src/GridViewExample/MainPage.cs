@@ -1,0 +1,61 @@
+using System;
+using System.Diagnostics;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+using GridViewExample.ViewModels;
+using Telerik.Windows.Controls;
+
+namespace GridViewExample
+{
+	public class MainPage : UserControl
+    {
+        internal Grid LayoutRoot;
+        internal RadTileView _linTileView;
+        private bool _contentLoaded;
+
+        /// <summary>
+        /// One menu instance is shared by the grids of every maximized tile.
+        /// </summary>
+        private RadContextMenu _conditionContextMenu = new RadContextMenu();
+        public MainPage()
+		{
+			InitializeComponent();
+        }
+
+        private void DoSomethin(RadTileViewItem _tileItem)
+        {
+            // Runs from the dispatcher queue, after the state change handler has returned.
+            foreach (RadGridView grid in _tileItem.ChildrenOfType<RadGridView>())
+            {
+                RadContextMenu.SetContextMenu(grid, _conditionContextMenu);
+            }
+
+            foreach(RadButton button in _tileItem.ChildrenOfType<RadButton>())
+            {
+                button.Command = (_tileItem.Header as TileViewModel).MyCommand;
+
+            }
+        }      
+
+        private void _linTileView_TileStateChanged(object sender, Telerik.Windows.RadRoutedEventArgs e)
+        {
+            RadTileViewItem container = e.OriginalSource as RadTileViewItem;
+            // Only a change to Maximized wires up the tile; other state changes are ignored.
+            if (container != null && container.TileState == TileViewItemState.Maximized)
+                Dispatcher.BeginInvoke(() => DoSomethin(container));
+        }
+
+        [DebuggerNonUserCode]
+        public void InitializeComponent()
+        {
+            if (this._contentLoaded)
+                return;
+            this._contentLoaded = true;
+            Application.LoadComponent((object)this, new Uri("/GridViewExample;component/MainPage.xaml", UriKind.Relative));
+            this.LayoutRoot = (Grid)this.FindName("LayoutRoot");
+            this._linTileView = (RadTileView)this.FindName("_linTileView");
+        }
+    }
+}
