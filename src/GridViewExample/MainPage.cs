@@ -2,8 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
-using System.Windows.Media.Animation;
 using GridViewExample.ViewModels;
 using Telerik.Windows.Controls;
 
@@ -21,6 +19,7 @@ namespace GridViewExample
         private RadContextMenu _conditionContextMenu = new RadContextMenu();
         public MainPage()
 		{
+			this.DataContext = new MainViewModel();
 			InitializeComponent();
         }
 
