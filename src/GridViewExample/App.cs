@@ -11,9 +11,9 @@ namespace GridViewExample
 
 		public App()
 		{
-			base.Startup += this.Application_Startup;
-            base.Exit += this.Application_Exit;
-            base.UnhandledException += this.Application_UnhandledException;
+			this.Startup += this.Application_Startup;
+            this.Exit += this.Application_Exit;
+            this.UnhandledException += this.Application_UnhandledException;
             this.InitializeComponent();
         }
 
@@ -37,7 +37,7 @@ namespace GridViewExample
                 e.Handled = true;
                 // Reporting is queued on the dispatcher, so it runs after this handler has
                 // returned.
-                Deployment.Current.Dispatcher.BeginInvoke((Action)(() => this.ReportErrorToDOM(e)));
+                Deployment.Current.Dispatcher.BeginInvoke(() => this.ReportErrorToDOM(e));
             }
         }
 
@@ -46,10 +46,10 @@ namespace GridViewExample
             // Any failure while reporting is swallowed, so the error handler itself never throws.
             try
             {
-                string str = e.ExceptionObject.Message + e.ExceptionObject.StackTrace;
+                string errorMessage = e.ExceptionObject.Message + e.ExceptionObject.StackTrace;
                 // Double quotes become single quotes and CRLF becomes a literal \n, so the text
                 // stays inside one JavaScript string literal.
-                string scriptContent = "throw new Error(\"Unhandled Error in Silverlight Application " + str.Replace('"', '\'').Replace("\r\n", "\\n") + "\");";
+                string scriptContent = "throw new Error(\"Unhandled Error in Silverlight Application " + errorMessage.Replace('"', '\'').Replace("\r\n", "\\n") + "\");";
                 HtmlPage.Window.Eval(scriptContent);
             }
             catch (Exception)
@@ -63,7 +63,7 @@ namespace GridViewExample
             if (this._contentLoaded)
                 return;
             this._contentLoaded = true;
-            Application.LoadComponent((object)this, new Uri("/GridViewExample;component/App.xaml", UriKind.Relative));
+            Application.LoadComponent(this, new Uri("/GridViewExample;component/App.xaml", UriKind.Relative));
         }
 
 	}
