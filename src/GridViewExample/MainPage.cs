@@ -23,17 +23,17 @@ namespace GridViewExample
 			InitializeComponent();
         }
 
-        private void DoSomethin(RadTileViewItem _tileItem)
+        private void AttachContextMenuAndCommand(RadTileViewItem tileItem)
         {
             // Runs from the dispatcher queue, after the state change handler has returned.
-            foreach (RadGridView grid in _tileItem.ChildrenOfType<RadGridView>())
+            foreach (RadGridView grid in tileItem.ChildrenOfType<RadGridView>())
             {
                 RadContextMenu.SetContextMenu(grid, _conditionContextMenu);
             }
 
-            foreach(RadButton button in _tileItem.ChildrenOfType<RadButton>())
+            foreach(RadButton button in tileItem.ChildrenOfType<RadButton>())
             {
-                button.Command = (_tileItem.Header as TileViewModel).MyCommand;
+                button.Command = (tileItem.Header as TileViewModel).MyCommand;
 
             }
         }      
@@ -43,7 +43,7 @@ namespace GridViewExample
             RadTileViewItem container = e.OriginalSource as RadTileViewItem;
             // Only a change to Maximized wires up the tile; other state changes are ignored.
             if (container != null && container.TileState == TileViewItemState.Maximized)
-                Dispatcher.BeginInvoke(() => DoSomethin(container));
+                Dispatcher.BeginInvoke(() => AttachContextMenuAndCommand(container));
         }
 
         [DebuggerNonUserCode]
@@ -52,7 +52,7 @@ namespace GridViewExample
             if (this._contentLoaded)
                 return;
             this._contentLoaded = true;
-            Application.LoadComponent((object)this, new Uri("/GridViewExample;component/MainPage.xaml", UriKind.Relative));
+            Application.LoadComponent(this, new Uri("/GridViewExample;component/MainPage.xaml", UriKind.Relative));
             this.LayoutRoot = (Grid)this.FindName("LayoutRoot");
             this._linTileView = (RadTileView)this.FindName("_linTileView");
         }
