@@ -15,10 +15,10 @@ namespace GridViewExample.ViewModels
             this.Products = new ObservableCollection<ProductViewModel>();
 
             // The command parameter is ignored, so every execution shows the same message.
-            this.MyCommand = new DelegateCommand(new Action<object>((object p) =>
+            this.MyCommand = new DelegateCommand((object p) =>
             {
                 this.MyAction();
-            }));
+            });
         }
 
         private string _Header;
